@@ -62,7 +62,7 @@ public class admin : System.Web.UI.Page
                 vote_1 = "" + vote_1 + "" + split[i] + "|";
                 p = p + 1;
             }
-            if (i > Convert.ToInt32(count) - 1)
+            if (i >= Convert.ToInt32(count) - 1)
             {
                 break;
             }
