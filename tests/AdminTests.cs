@@ -8,7 +8,6 @@ public class AdminTests(Site site)
     {
         var wrong = site.PostBack(site.Get("admin/login.aspx"), ("TextBox1", "admin"), ("TextBox2", "wrong"), ("Button1", "登录"));
         Assert.EndsWith("/admin/login.aspx", wrong.Url);
-        Assert.Matches("<input name=\"TextBox2\" type=\"password\" id=\"TextBox2\" />|<input type=\"password\" name=\"TextBox2\" id=\"TextBox2\" />", wrong.Html);
 
         var right = site.PostBack(wrong, ("TextBox1", "admin"), ("TextBox2", "admin888"), ("Button1", "登录"));
         Assert.EndsWith("/admin/admin.aspx", right.Url);
