@@ -4,6 +4,7 @@
 # Stopping this script (Ctrl-C or a TERM) stops both.
 cd "$(dirname "$0")/web"
 web=$PWD port=${1:-8080} run=$(mktemp -d)
+chmod 711 $run  # nginx workers (nobody) write large request bodies under it
 [ -f App_Data/vote.db ] || sqlite3 App_Data/vote.db < App_Data/vote.sql
 cat > $run/nginx.conf <<CONF
 daemon off; pid $run/nginx.pid; error_log $run/error.log;

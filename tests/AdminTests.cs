@@ -8,9 +8,9 @@ public class AdminTests(Site site)
     {
         var wrong = site.PostBack(site.Get("admin/login.aspx"), ("TextBox1", "admin"), ("TextBox2", "wrong"), ("Button1", "登录"));
         Assert.EndsWith("/admin/login.aspx", wrong.Url);
+        Assert.EndsWith("/admin/login.aspx", site.Get("admin/admin.aspx").Url);
 
-        var right = site.PostBack(wrong, ("TextBox1", "admin"), ("TextBox2", "admin888"), ("Button1", "登录"));
-        Assert.EndsWith("/admin/admin.aspx", right.Url);
+        Assert.EndsWith("/admin/admin.aspx", site.LogIn().Url);
     }
 
     [Fact]
@@ -20,6 +20,9 @@ public class AdminTests(Site site)
         site.Vote(id, "钱七", ("radio1", "是"));
         string voters = site.Get($"admin/ViewUser.aspx?ID={id}").Html;
         Assert.Contains("<td>127.0.0.1</td><td>钱七</td>", voters);
+        Assert.EndsWith("/admin/login.aspx", site.GetAsStranger($"admin/ViewUser.aspx?ID={id}").Url);
+        Assert.EndsWith("/admin/login.aspx", site.GetAsStranger($"admin/delvote.aspx?ID={id}").Url);
+        Assert.Contains($"viewvote.aspx?ID={id}\"", site.Get("Default.aspx").Html);
 
         Assert.EndsWith("/admin/admin.aspx", site.Get($"admin/delvote.aspx?ID={id}").Url);
         Assert.DoesNotContain($"viewvote.aspx?ID={id}\"", site.Get("Default.aspx").Html);

@@ -18,6 +18,7 @@ public class PollTests(Site site)
         string admin = site.Get("admin/admin.aspx").Html;
         Assert.Contains($"delvote.aspx?ID={id}\"", admin);
         Assert.Contains($"ViewUser.aspx?ID={id}\"", admin);
+        Assert.EndsWith("/admin/login.aspx", site.GetAsStranger("admin/admin.aspx").Url);
 
         Assert.EndsWith("/Default.aspx", site.PostBack(page, ("Button2", "返回首页")).Url);
     }

@@ -4,7 +4,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using Xunit;
 
-/// <summary>Starts the site with start.sh on a free port, speaks HTTP to it with cookies kept, and stops it.</summary>
+/// <summary>Starts the site with start.sh on a free port, logs in as the administrator with cookies kept, and stops it.</summary>
 public class Site : IDisposable
 {
     static readonly string Root = FindRoot();
@@ -21,7 +21,7 @@ public class Site : IDisposable
         client.BaseAddress = new Uri($"http://127.0.0.1:{port}/");
         for (int i = 0; i < 120; i++)
         {
-            try { if (client.GetAsync("view.aspx").Result.IsSuccessStatusCode) return; }
+            try { if (client.GetAsync("view.aspx").Result.IsSuccessStatusCode) { LogIn(); return; } }
             catch (AggregateException) { }
             Thread.Sleep(500);
         }
@@ -39,6 +39,13 @@ public class Site : IDisposable
 
     /// <summary>The final address (after redirects) and the body.</summary>
     public (string Url, string Html) Get(string path) => Send(client.GetAsync(path));
+
+    /// <summary>Get, from a new visitor with no session.</summary>
+    public (string Url, string Html) GetAsStranger(string path) => Send(new HttpClient { BaseAddress = client.BaseAddress }.GetAsync(path));
+
+    /// <summary>Logs in as the administrator that vote.sql makes.</summary>
+    public (string Url, string Html) LogIn() =>
+        PostBack(Get("admin/login.aspx"), ("TextBox1", "admin"), ("TextBox2", "admin888"), ("Button1", "登录"));
 
     /// <summary>Posts a page back: its hidden fields, then the given form fields.</summary>
     public (string Url, string Html) PostBack((string Url, string Html) page, params (string, string)[] fields)

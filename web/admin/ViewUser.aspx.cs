@@ -16,6 +16,11 @@ public class admin_ViewUser : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Convert.ToString(Session["admin"]) == "")
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
         string voteID = Request.QueryString["ID"];
         if (!Page.IsPostBack)
         {

@@ -34,6 +34,11 @@ public class admin : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Convert.ToString(Session["admin"]) == "")
+        {
+            Response.Redirect("login.aspx");
+            return;
+        }
         if (!Page.IsPostBack)
         {
             BLL.vote bllvote = new BLL.vote();

@@ -15,7 +15,7 @@ public class admin_delvote : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if(Request.QueryString["ID"]==null)
+        if(Request.QueryString["ID"]==null || Convert.ToString(Session["admin"])=="")
         {
             Response.Redirect("login.aspx");
             return ;
