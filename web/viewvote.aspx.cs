@@ -99,36 +99,33 @@ public partial class viewvote : System.Web.UI.Page, System.Web.SessionState.IReq
         string getid = Request.QueryString["ID"];
         vote viewvote = new vote();
         VoteLibrary.model.vote getmodel = viewvote.GetModel(Convert.ToInt32(getid));
-         string votetype = (getmodel.votetype).ToString();
-         string votecontent = getmodel.votecontent;
+         int votetype = getmodel.votetype;
          string[] strvotecontent,strvotenumber;
-         strvotecontent = votecontent.Split('|');
-         string strvotenumber2 = getmodel.votenumber;
-         strvotenumber = strvotenumber2.Split('|');
-         string[] str;
-         str = new string[strvotenumber.Length];
-         string str3 = "";
+         strvotecontent = getmodel.votecontent.Split('|');
+         strvotenumber = getmodel.votenumber.Split('|');
+         string[] selected = new string[strvotenumber.Length];
+         string newvotenumber = "";
          // Check boxes are read by position. Item i must match count i, so the options must be
          // built in the stored order.
-         if (Convert.ToInt32(votetype) == 1)
+         if (votetype == 1)
          {
              System.Web.UI.WebControls.CheckBoxList chk = (System.Web.UI.WebControls.CheckBoxList)PlaceHolder1.FindControl("check1");
              for (int i = 0; i < strvotenumber.Length; i++)
              {
                  if (chk.Items[i].Selected)
                  {
-                     str[i] = "1";
+                     selected[i] = "1";
                  }
                  else
                  {
-                     str[i] = "0";
+                     selected[i] = "0";
                  }
              }
          }
          
          for (int i = 0; i < strvotecontent.Length; i++)
          {
-             if (Convert.ToInt32(votetype) == 0)
+             if (votetype == 0)
              {
                  // The posted radio value is the option text. Every option whose text equals it
                  // gets one more vote.
@@ -138,23 +135,22 @@ public partial class viewvote : System.Web.UI.Page, System.Web.SessionState.IReq
                  }
                  // Each count is followed by '|'. For example, "4|1|" is trimmed to "4|1" below,
                  // so the stored string keeps the same form it was read in.
-                 str3 = "" + str3 + "" + strvotenumber[i] + "|";
+                 newvotenumber = newvotenumber + strvotenumber[i] + "|";
              }
              else
              {
-                 if (str[i]=="1")
+                 if (selected[i]=="1")
                  {
                      strvotenumber[i] = Convert.ToString(Convert.ToInt32(strvotenumber[i])+1) ;
                  }
-                 str3 = "" + str3 + "" + strvotenumber[i] + "|";
+                 newvotenumber = newvotenumber + strvotenumber[i] + "|";
              }
          }
 
-         int a = str3.Length;
-         str3 = str3.Substring(0, a - 1);
+         newvotenumber = newvotenumber.Substring(0, newvotenumber.Length - 1);
         // Only votenumber and voteid are set on this model before the update.
         VoteLibrary.model.vote  u = new VoteLibrary.model.vote();
-        u.votenumber = str3;
+        u.votenumber = newvotenumber;
         u.voteid = Convert.ToInt32(getid);
         vote updateVote = new vote();
         updateVote.Update(u);
@@ -176,10 +172,10 @@ public partial class viewvote : System.Web.UI.Page, System.Web.SessionState.IReq
     private bool votefinish()
     {
         vote vote = new vote();
-        DataTable vff = vote.GetList("voteid =" + Convert.ToInt32(id)).Tables[0];
+        DataTable dt = vote.GetList("voteid =" + Convert.ToInt32(id)).Tables[0];
         // All separators are removed, so an end date written as yyyy-MM-dd becomes a number of the
         // form yyyyMMdd. This number is compared with today's date in the same form.
-        string endtime = vff.Rows[0]["endtime"].ToString().Replace(".", "").Replace(",", "").Replace("。", "").Replace("，", "").Replace("_", "").Replace("-", "").Replace("|", "").Replace("/", "").Replace("+", "").Replace(":", "").Replace("：", ""); ;
+        string endtime = dt.Rows[0]["endtime"].ToString().Replace(".", "").Replace(",", "").Replace("。", "").Replace("，", "").Replace("_", "").Replace("-", "").Replace("|", "").Replace("/", "").Replace("+", "").Replace(":", "").Replace("：", ""); ;
         // Voting is refused only once today is past the end date. Votes are still accepted on the
         // end date itself.
         if (Convert.ToInt32(DateTime.Now.ToString("yyyyMMdd")) > Convert.ToInt32(endtime))
@@ -201,9 +197,9 @@ public partial class viewvote : System.Web.UI.Page, System.Web.SessionState.IReq
     private bool isvote()
     {
         string getid = Request.QueryString["ID"];
-        IP isvote = new VoteLibrary.BLL.IP();
+        IP bllip = new VoteLibrary.BLL.IP();
         // Single quotes in the address are doubled before it is placed in the filter text.
-        DataTable votetimes = isvote.GetList(" voteID = " + Convert.ToInt32(getid) + " and IPAddress = '" + Request.ServerVariables["REMOTE_ADDR"].ToString().Replace("'", "''") + "'").Tables[0];
+        DataTable votetimes = bllip.GetList(" voteID = " + Convert.ToInt32(getid) + " and IPAddress = '" + Request.ServerVariables["REMOTE_ADDR"].ToString().Replace("'", "''") + "'").Tables[0];
         // If no row matches this poll and address, the visitor has not voted yet.
         if (votetimes.Rows.Count == 0)
         {
