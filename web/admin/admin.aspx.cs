@@ -13,7 +13,7 @@ using model = VoteLibrary.model;
 
 public class admin : System.Web.UI.Page
 {
-    public string vote_1; //投票选项
+    public string votecontent; //投票选项
     public string votenum; //选项票数
 
     protected LinkButton btnSel;
@@ -64,7 +64,7 @@ public class admin : System.Web.UI.Page
         {
             if ((split[i] != "") && (split[i] != " "))
             {
-                vote_1 = "" + vote_1 + "" + split[i] + "|";
+                votecontent = votecontent + split[i] + "|";
                 p = p + 1;
             }
             if (i >= Convert.ToInt32(count) - 1)
@@ -76,20 +76,17 @@ public class admin : System.Web.UI.Page
         //1|2|3|
         for (j = 0; j < p; j++)
         {
-            votenum = "" + votenum + "0|";
+            votenum = votenum + "0|";
         }
-        int intvote_1 = vote_1.Length;
-        int intvotenum = votenum.Length;
-
-        votenum = votenum.Substring(0, intvotenum - 1);
-        votetemp = vote_1.Substring(0, intvote_1 - 1);
+        votenum = votenum.Substring(0, votenum.Length - 1);
+        votetemp = votecontent.Substring(0, votecontent.Length - 1);
         model.vote model = new model.vote();
-        model.votetitle = Title.Text.ToString();
+        model.votetitle = Title.Text;
         model.votecontent = votetemp;
         model.votenumber = votenum;
         model.votetype = Convert.ToInt32(VoteType);
         model.startime = System.DateTime.Now.ToString("yyyyMMdd");
-        model.endtime = date.Text.ToString().Replace("-", "").Replace(",", "").Replace(" ", "").Replace("_", "").Replace(".", "").Replace("/", "").Replace(":", "");
+        model.endtime = date.Text.Replace("-", "").Replace(",", "").Replace(" ", "").Replace("_", "").Replace(".", "").Replace("/", "").Replace(":", "");
         BLL.vote bll = new BLL.vote();
         bll.Add(model);
         Response.Write("<script>alert(\"投票设定成功！\");</script>");

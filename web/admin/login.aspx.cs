@@ -25,18 +25,17 @@ public class admin_Login : System.Web.UI.Page
     }
     protected void Button1_Click(object sender, EventArgs e)
     {
-        BLL.admin bbb = new BLL.admin();
-        DataTable dt = bbb.GetList("admin_name = '" + TextBox1.Text.ToString().Replace("'", "") + "' and  admin_password = '" + TextBox2.Text.ToString().Replace("'", "") + "'").Tables[0];
+        BLL.admin bll = new BLL.admin();
+        DataTable dt = bll.GetList("admin_name = '" + TextBox1.Text.Replace("'", "") + "' and  admin_password = '" + TextBox2.Text.Replace("'", "") + "'").Tables[0];
         if (dt.Rows.Count > 0)
 
         {
-            Session["admin"] = TextBox1.Text.ToString();
+            Session["admin"] = TextBox1.Text;
             Response.Redirect("admin.aspx");
         }
         else
         {
             TextBox2.Text = "";
-            Session["admin"] = null;
             Session["admin"] = "";
         }
     }
