@@ -34,9 +34,9 @@ public partial class _Default : System.Web.UI.Page, System.Web.SessionState.IReq
 
         vote reVote = new vote();
         // The filter "voteid > 0" lists every poll with a positive ID.
-        DataTable a = reVote.GetList("voteid > 0").Tables[0];
+        DataTable dt = reVote.GetList("voteid > 0").Tables[0];
 
-        ReVote.DataSource =a;
+        ReVote.DataSource =dt;
         ReVote.DataBind();
     }
     

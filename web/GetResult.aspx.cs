@@ -42,7 +42,7 @@ public partial class GetResult : System.Web.UI.Page, System.Web.SessionState.IRe
            strvotecontent = (m.votecontent).Split('|');
            strvotenumber = (m.votenumber).Split('|');
            
-           Label2.Text = (m.votetitle).ToString();
+           Label2.Text = m.votetitle;
            int c = 0;
            // The loop is bounded by the option list, so votenumber needs at least as many entries
            // as there are options. For example, counts "3|0|5" give a total of 8.
@@ -65,7 +65,7 @@ public partial class GetResult : System.Web.UI.Page, System.Web.SessionState.IRe
     
     protected global::System.Web.HttpApplication ApplicationInstance {
         get {
-            return ((global::System.Web.HttpApplication)(this.Context.ApplicationInstance));
+            return this.Context.ApplicationInstance;
         }
     }
 }
